@@ -1,0 +1,54 @@
+using UnityEngine;
+public class Nullable{
+	public Nullable(){}
+	public static implicit operator bool(Nullable o){
+		return o == null ? false : true;
+	}
+}
+public class InappPurchases : MonoBehaviour
+{
+    public string publicKey = "//DEVELOPER_PUBLIC_KEY//";
+    string currentID;
+    private void Start()
+    {
+
+    }
+
+    void OnEnable()
+    {
+
+    }
+
+    void OnDisable()
+    {
+
+    }
+
+    public void Buy(string sku)
+    {
+		currentID = sku;
+
+    }
+	void verify(){
+		if (currentID == "cash_bundle1") {
+						PlayerPrefs.SetInt ("totalCoins", PlayerPrefs.GetInt ("totalCoins") + 5000);
+						PlayerPrefs.Save ();
+				} else if (currentID == "cash_bundle2") {
+						PlayerPrefs.SetInt ("totalCoins", PlayerPrefs.GetInt ("totalCoins") + 12000);
+						PlayerPrefs.Save ();
+				} else if (currentID == "cash_bundle3") {
+						PlayerPrefs.SetInt ("totalCoins", PlayerPrefs.GetInt ("totalCoins") + 30000);
+						PlayerPrefs.Save ();
+						PlayerPrefs.SetString ("adsBlock", "yes");
+						PlayerPrefs.Save ();
+				}
+
+	}
+
+    void verification(string data, string signature)
+    {
+		verify ();
+
+
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Has only an empty constructor.
+/// </summary>
+internal class RayCastTouch {
+	
+	public RayCastTouch () {
+	}
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class SelfRotate : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	// Turns 3 degrees a frame, so speed follows frame rate; negative spins the other way from
+	// SelfRotate1.
+	transform.Rotate (0f,-3f,0f);
+	}
+}
