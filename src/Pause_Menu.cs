@@ -38,11 +38,13 @@ public class Pause_Menu : MonoBehaviour {
 
 
 	/// <summary>
-	/// Only restarts the countdown; timeScale and input are not restored here.
+	/// Restarts the countdown and gives back the timeScale and input that the pause took away.
 	/// </summary>
 	public void OnResume()
 	{
 		GamePlayCanvasUIManager.timerStop = false;
+		Time.timeScale = 1;
+		MissionController.InputControl = true;
 		isResume = true;
 		
 	}

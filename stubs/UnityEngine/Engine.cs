@@ -45,7 +45,9 @@ namespace UnityEngine {
 		public static void Save() { File.WriteAllText(Host.PrefsPath, JsonSerializer.Serialize(Prefs)); }
 	}
 
-	// Scenes are not loaded here: a load is recorded and printed. Host.SceneNames is the build order.
+	// Scenes are not loaded here: a load is recorded in Host.LevelAsked and printed, and, as in the
+	// engine, loadedLevel and loadedLevelName change at the end of the frame. Host.SceneNames is the
+	// build order.
 	public static class Application {
 		public static int loadedLevel { get; internal set; }
 		public static string loadedLevelName { get; internal set; } = "";
@@ -54,8 +56,8 @@ namespace UnityEngine {
 		public static void LoadLevel(string name) { Load(Array.IndexOf(Host.SceneNames, name), name); }
 
 		static void Load(int index, string name) {
-			loadedLevel = index;
-			loadedLevelName = name;
+			Host.LevelAsked = (index, name);
+			Host.loading = true;
 			Host.Log.WriteLine("LoadLevel " + index + " \"" + name + "\"");
 		}
 
