@@ -67,7 +67,7 @@ public class DefenceEnemyHandler : MonoBehaviour {
 			check4 = false;
 			Invoke("check4True", 5f);
 		}
-		else if(GameObject.Find("EnemyArcher1(Clone)").animation.IsPlaying("death") && check5)
+		else if(GameObject.Find("EnemyArcher2(Clone)").animation.IsPlaying("death") && check5)
 		{
 			Instantiate(EnemyArcher2, fivePoint.position, fivePoint.rotation);
 			check5 = false;

@@ -24,7 +24,7 @@ public class TargetHandler :MonoBehaviour
         {
             Targets[i].SetActive(false);
         }
-        i = UnityEngine.Random.Range(0, 6);
+        i = UnityEngine.Random.Range(0, 7);
         Targets[i].SetActive(true);
         this.Invoke("select", 15);
     }
