@@ -16,19 +16,23 @@ public class InappPurchases : MonoBehaviour
 
     void OnEnable()
     {
-
+		InAppBilling.purchaseSucceeded += purchaseSucceeded;
     }
 
     void OnDisable()
     {
-
+		InAppBilling.purchaseSucceeded -= purchaseSucceeded;
     }
 
     public void Buy(string sku)
     {
 		currentID = sku;
-
+		InAppBilling.Purchase(sku);
     }
+	void purchaseSucceeded(string json){
+		INABVerification result = INABVerification.extractResult(json);
+		verification(result.purchaseData, result.signature);
+	}
 	void verify(){
 		if (currentID == "cash_bundle1") {
 						PlayerPrefs.SetInt ("totalCoins", PlayerPrefs.GetInt ("totalCoins") + 5000);
