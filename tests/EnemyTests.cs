@@ -144,7 +144,7 @@ public class EnemyTests : Scene {
 		Assert.True(m.transform.position.y == 0 && m.transform.position.x > 0 && m.animation.IsPlaying("walk"));
 		Assert.False(m.GetComponent<AudioSource>().isPlaying);
 		Host.Run(2);
-		Assert.True(Vector3.Distance(m.transform.position, m.targetPosition.transform.position) <= 1);
+		Assert.InRange(Vector3.Distance(m.transform.position, m.targetPosition.transform.position), 0.9f, 1f);
 		Near(new Vector3(0, 0, 1), m.transform.forward, 0.2f);
 		var source = m.GetComponent<AudioSource>();
 		Assert.True(source.isPlaying && source.clip == m.ShootingSound && m.animation.IsPlaying("walk"));
