@@ -29,11 +29,10 @@ namespace UnityEngine {
 
 	public class Rigidbody : Component {
 		Vector3 velocity;
-		public float mass = 1f;
 		public bool useGravity { get; set; } = true;
 
-		// A force acts for one physics step of 0.02 s.
-		public void AddForce(Vector3 force) { velocity = velocity + force * (0.02f / mass); }
+		// A force acts on a mass of 1 for one physics step of 0.02 s.
+		public void AddForce(Vector3 force) { velocity = velocity + force * 0.02f; }
 
 		internal override void Tick(float dt) {
 			if (useGravity) velocity.y -= 9.81f * dt;
