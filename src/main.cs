@@ -75,9 +75,9 @@ public class main : MonoBehaviour
 		// The mission is complete once no object tagged Enemy remains.
 		if (GameObject.FindGameObjectsWithTag("Enemy").Length <= 0) 
 		{
+			finish = !misssionComplete.activeSelf;
 			misssionComplete.SetActive (true);
 			timerStop = true;
-			finish=true;
 			player.SetActive (false);
 		}
 			
@@ -99,7 +99,7 @@ public class main : MonoBehaviour
 		if (Mtimer1 <= 0)
 		{   
 			Time.timeScale=0;
-			finish=true;
+			finish = finish || !missionFailed.activeSelf;
 			missionFailed.SetActive (true); 
 			timerStop =true;
 

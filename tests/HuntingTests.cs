@@ -27,10 +27,10 @@ public class HuntingTests : Scene {
 		foreach (var e in GameObject.FindGameObjectsWithTag("Enemy")) Object.Destroy(e);
 		Host.Step();
 		Assert.True(m.misssionComplete.activeSelf && !m.player.activeSelf && Time.timeScale == 0);
-		Assert.Equal(new[] { "admob interstitial" }, AdsManager.Shown);
 		Assert.Equal("0", Text(m.EnemiesRemaining));
 		Host.Run(5);
 		Assert.Equal("62s", Text(m.MissionTimer));
+		Assert.Equal(new[] { "admob interstitial" }, AdsManager.Shown);
 	}
 
 	[Fact]
@@ -47,7 +47,9 @@ public class HuntingTests : Scene {
 		Host.Run(52.9f);
 		Assert.False(m.missionFailed.activeSelf);
 		Host.Run(0.2f);
+		Host.Run(3);
 		Assert.True(m.missionFailed.activeSelf && Time.timeScale == 0 && !m.player.activeSelf);
+		Assert.Equal(2, AdsManager.Shown.Count);
 	}
 
 	[Fact]
