@@ -31,7 +31,6 @@ public class Pause_Menu : MonoBehaviour {
 		if(isResume)
 		{
 			bgImage.SetActive(false);
-			GamePlayCanvasUIManager.timerStop =false;
 		}
 
 	}
@@ -52,12 +51,14 @@ public class Pause_Menu : MonoBehaviour {
 	public void OnRestart()
 	{
 		MissionController.InputControl = true;
+		Time.timeScale = 1;
 		Application.LoadLevel (Application.loadedLevelName);
 	}
 
 	public void OnLevels()
 	{
 		MissionController.InputControl = true;
+		Time.timeScale = 1;
 		// Scene 3 is the level-select scene in build order.
 		Application.LoadLevel (3);
 	}

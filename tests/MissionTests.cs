@@ -139,13 +139,29 @@ public class MissionTests : Scene {
 		Assert.False(pause.bgImage.activeSelf);
 		Assert.Equal("60s", Timer(ui));
 		Assert.True(ui.gun1.activeSelf && Time.timeScale == 1);
+		Kill(100);
+		string stopped = Timer(ui);
+		Host.Run(2);
+		Assert.True(ui.enemies5_UI.activeSelf);
+		Assert.Equal(stopped, Timer(ui));
+		// After a pause, the next scene's mission clock counts down.
+		void Next() {
+			Object.Destroy(ui.gameObject);
+			(_, ui, _, pause) = Mission();
+			Host.Run(2);
+			Assert.Equal("63s", Timer(ui));
+		}
 		Application.LoadLevel("SniperWarfare");
 		Host.Step();
 		log.GetStringBuilder().Clear();
+		ui.OnPause();
 		pause.OnRestart();
 		Assert.Contains("LoadLevel 1 \"SniperWarfare\"", log.ToString());
+		Next();
+		ui.OnPause();
 		pause.OnLevels();
 		Assert.Equal(3, Host.LevelAsked.index);
+		Next();
 		pause.OnExit();
 		Assert.Equal(0, Host.LevelAsked.index);
 	}
