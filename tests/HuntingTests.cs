@@ -47,8 +47,8 @@ public class HuntingTests : Scene {
 		Host.Run(52.9f);
 		Assert.False(m.missionFailed.activeSelf);
 		Host.Run(0.2f);
-		Host.Run(3);
 		Assert.True(m.missionFailed.activeSelf && Time.timeScale == 0 && !m.player.activeSelf);
+		Host.Run(3);
 		Assert.Equal(2, AdsManager.Shown.Count);
 	}
 
