@@ -43,8 +43,8 @@ public class EnemyInteligence : MonoBehaviour {
 
 		RaycastHit hit; // colliding obj track
 
-		// The player loses one hp whenever the ray strikes any collider within 1000 units.
-		if(Physics.Raycast(transform.position, player.transform.position - transform.position, out hit, 1000))
+		// The player loses one hp when the first collider the ray strikes within 1000 units is the player's.
+		if(Physics.Raycast(transform.position, player.transform.position - transform.position, out hit, 1000) && hit.collider.gameObject == player)
 		{ 
 			player.GetComponent<DamageManager>().hp = player.GetComponent<DamageManager>().hp-1; // reduces player's healt bar when the line hit the player
 			// Int Random.Range excludes the maximum, so only hitsound entries 0, 1 and 2 are

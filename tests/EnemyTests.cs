@@ -34,6 +34,11 @@ public class EnemyTests : Scene {
 		Assert.Equal(98, dm.hp);
 		var source = player.GetComponent<AudioSource>();
 		Assert.True(source.isPlaying && System.Array.IndexOf(dm.hitsound, source.clip) is >= 0 and < 3);
+		var wall = Go("wall", z: 5);
+		wall.AddComponent<BoxCollider>();
+		Host.Run(2);
+		Assert.Equal(98, dm.hp);
+		Object.Destroy(wall);
 		player.transform.position = new Vector3(0, 0, 1001);
 		Host.Run(2);
 		Assert.Equal(98, dm.hp);
