@@ -58,27 +58,30 @@ public class MoveTo : MonoBehaviour{
 				Vector3 vo;
 				Vector3 tp = targetPosition.transform.position;
 				tp.Set(targetPosition.transform.position.x, transform.position.y, targetPosition.transform.position.z);
-				targetRotation = Quaternion.LookRotation ((targetPosition.transform.position - transform.position).normalized);
+				targetRotation = Quaternion.LookRotation ((tp - transform.position).normalized);
 				transform.rotation = Quaternion.Lerp (transform.rotation, targetRotation, Time.deltaTime * 5); 
 				
-				Myself.animation.CrossFade(ShootingPose,0.3f);
+				if (Myself.animation) Myself.animation.CrossFade(ShootingPose,0.3f);
 				
 				vo = 
-				(targetPosition.transform.position - transform.position).normalized;
+				(tp - transform.position).normalized;
 				moveDirection = Vector3.Lerp (moveDirection, vo, Time.deltaTime * Slip); 
 				moveDirection.y = fallvelocity; 
 				characterController.Move ( moveDirection * Speed * Time.deltaTime);
 				 	
                 if (!isGrounded){fallvelocity -= 90 * GravityMult * Time.deltaTime;
 				}
-				if(Vector3.Distance(transform.position, targetPosition.transform.position) <= 1){
+				else{
+					fallvelocity = 0;
+				}
+				if(Vector3.Distance(transform.position, tp) <= 1){
 					reachedTarget = true;
 				}
 			}
 			else{
 			transform.LookAt(target);
-			Myself.animation.CrossFade(ShootingPose,0.3f);
-			animation.Play("walk");
+			if (Myself.animation) Myself.animation.CrossFade(ShootingPose,0.3f);
+			if (animation) animation.Play("walk");
 			source = gameObject.GetComponent<AudioSource>();
 			source.clip = ShootingSound;
 			if(!source.isPlaying){

@@ -144,11 +144,27 @@ public class EnemyTests : Scene {
 			x.ShootingSound = new AudioClip();
 			x.transform.position = new Vector3(0, 2, 0);
 		});
+		// One with no Animation walks level toward a goal 3 units above the ground, and reaches it.
+		var high = Make<MoveTo>(x => {
+			x.gameObject.AddComponent<AudioSource>();
+			x.targetPosition = Go("high", x: 5, z: 20);
+			x.targetPosition.transform.position += 3 * Vector3.up;
+			x.target = m.target;
+			x.ShootingSound = m.ShootingSound;
+			x.transform.position = new Vector3(0, 0, 20);
+		});
 		Run(m);
+		Run(high);
 		Host.Run(0.4f);
 		Assert.True(m.transform.position.y == 0 && m.transform.position.x > 0 && m.animation.IsPlaying("walk"));
 		Assert.False(m.GetComponent<AudioSource>().isPlaying);
+		Assert.Equal(0, high.transform.forward.y, 3);
+		// A second fall starts from rest.
+		m.transform.position += 2 * Vector3.up;
+		Host.Step();
+		Assert.True(m.transform.position.y > 1.9f);
 		Host.Run(2);
+		Assert.True(high.GetComponent<AudioSource>().isPlaying);
 		Assert.InRange(Vector3.Distance(m.transform.position, m.targetPosition.transform.position), 0.9f, 1f);
 		Near(new Vector3(0, 0, 1), m.transform.forward, 0.2f);
 		var source = m.GetComponent<AudioSource>();
