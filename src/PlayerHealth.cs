@@ -21,6 +21,7 @@ public class PlayerHealth : MonoBehaviour
     void Start()
     {
 		isDead = false;
+		hp = 100f;
         
     }
     public void ApplyDamage(float damage)

@@ -210,6 +210,8 @@ public class EnemyTests : Scene {
 		p.ApplyDamage(10);
 		Host.Step();
 		Assert.True(PlayerHealth.hp == 0 && PlayerHealth.isDead);
+		Run(Make<PlayerHealth>());
+		Assert.True(PlayerHealth.hp == 100 && !PlayerHealth.isDead);
 	}
 
 	[Fact]
