@@ -12,8 +12,6 @@ public class EnemyTests : Scene {
 		return p;
 	}
 
-	static int Count(string name) { return GameObject.FindGameObjectsWithTag("Untagged").Count(g => g.name == name); }
-
 	[Fact]
 	public void EnemyFlashesItsMuzzleAndHitsThePlayerEveryShootingTime() {
 		GameObject player = Player(10);
@@ -22,7 +20,7 @@ public class EnemyTests : Scene {
 		muzzle.AddComponent<ParticleSystem>();
 		EnemyInteligence.GetIntelligent = true;
 		var e = Run(Make<EnemyInteligence>(x => { x.shootingTime = 1; x.muzzleEffect = muzzle; }));
-		Assert.True(!EnemyInteligence.GetIntelligent && Count("muzzle(Clone)") == 0);
+		Assert.True(!EnemyInteligence.GetIntelligent && Count("muzzle") == 0);
 		EnemyInteligence.GetIntelligent = true;
 		Host.Step();
 		var flash = GameObject.Find("muzzle(Clone)");
@@ -108,11 +106,11 @@ public class EnemyTests : Scene {
 		var s = Soldier(neweeen.Status.firing);
 		s.firingrate = 0.55f;
 		Host.Run(2);
-		Assert.Equal((3, neweeen.Status.firing), (Count("bullet(Clone)"), s.cruttentStatus));
+		Assert.Equal((3, neweeen.Status.firing), (Count("bullet"), s.cruttentStatus));
 		Near(new Vector3(0, 0, 1), s.firingpositionmain.transform.forward);
 		Assert.True(s.firingposition.transform.rotation == s.firingpositionmain.transform.rotation);
 		Host.Run(0.3f);
-		Assert.True(Count("bullet(Clone)") == 4 && s.cruttentStatus == neweeen.Status.hiding && s.shotfired == 0);
+		Assert.True(Count("bullet") == 4 && s.cruttentStatus == neweeen.Status.hiding && s.shotfired == 0);
 		Host.Run(5.7f);
 		Assert.True(s.animation.IsPlaying("Crouch") && s.cruttentStatus == neweeen.Status.hiding);
 		Host.Run(1);

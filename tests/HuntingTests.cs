@@ -111,8 +111,6 @@ public class HuntingTests : Scene {
 
 	static void Dies(string name) { GameObject.Find(name + "(Clone)").animation.Play("death"); }
 
-	static int Count(string name) { return GameObject.FindGameObjectsWithTag("Untagged").Count(g => g.name == name + "(Clone)"); }
-
 	[Fact]
 	public void StagsSpawnAtTheirPointsAndRespawnOnDeathAtMostOnceInFiveSeconds() {
 		string[] stags = { "STAG1", "STAG2", "STAG3", "STAG4", "STAG5" };

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -37,6 +38,9 @@ public abstract class Scene {
 		go.transform.position = new Vector3(x, 0, z);
 		return go;
 	}
+
+	// Live copies of the prefab with this name.
+	protected static int Count(string name) { return GameObject.FindGameObjectsWithTag("Untagged").Count(g => g.name == name + "(Clone)"); }
 
 	protected static void Near(Vector3 expected, Vector3 actual, float within = 1e-3f) {
 		Assert.True(Vector3.Distance(expected, actual) < within, "expected " + expected + ", was " + actual);
