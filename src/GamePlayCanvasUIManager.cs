@@ -70,7 +70,7 @@ public class GamePlayCanvasUIManager : MonoBehaviour {
 			Brown.SetActive (false);
 			Black.SetActive (true);
 		}
-		Slider.GetComponent<Slider>().value = (float)Player.GetComponent<DamageManager>().hp;
+		Slider.GetComponent<Slider>().value = Player.GetComponent<DamageManager>().hp;
 	}
 	// Use this for initialization
 	void Start () {
@@ -113,7 +113,7 @@ public class GamePlayCanvasUIManager : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		Slider.GetComponent<Slider>().value = (float)Player.GetComponent<DamageManager>().hp;
+		Slider.GetComponent<Slider>().value = Player.GetComponent<DamageManager>().hp;
 		// After five seconds of play (65 counts down to 60) the how-to panel hides and never shows
 		// again on later runs.
 		if (Mtimer1 <= 60) {

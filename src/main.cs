@@ -91,9 +91,7 @@ public class main : MonoBehaviour
 
 		enemies = GameObject.FindGameObjectsWithTag ("Enemy");
 
-		int enmem = enemies.Length;
-
-		ene_rem.text = enmem.ToString ();  
+		ene_rem.text = enemies.Length.ToString ();  
 
 
 		if (Mtimer1 <= 0)

@@ -78,8 +78,7 @@ public class neweeen : MonoBehaviour {
                     // index, and without the length check it would loop forever.
                     while (currentindex == previousindex && petrolpoints.Length > 1)
                     {
-                        int index = UnityEngine.Random.Range(0, petrolpoints.Length);
-                         this.currentindex=index;
+                         this.currentindex=UnityEngine.Random.Range(0, petrolpoints.Length);
 					}
 					previousindex=currentindex;
 					this.gameObject.GetComponent<NavMeshAgent>().SetDestination(petrolpoints[currentindex].transform.position);
