@@ -30,18 +30,18 @@ public class Loading : MonoBehaviour
 						print ("" + async.progress);
 				}
 		}
-		private IEnumerator LoadALevel (int levelName)
+		private IEnumerator LoadALevel (int levelIndex)
 		{
 				async = 
-						Application.LoadLevelAsync (levelName);            
+						Application.LoadLevelAsync (levelIndex);            
 				yield return new WaitForSeconds (async.progress);
 		}
 
 		void OnGUI ()
 		{
 				if (async != null) {
-						GUI.DrawTexture (new Rect ((screenWidth / 7) - 100, (screenHeight / 1) - 60, 920 * async.progress, 20), fullProgressBar);
-						GUI.DrawTexture (new Rect ((screenWidth / 7) - 100, (screenHeight / 1) - 60, 800 * async.progress, 20), halfProgressBar);
+						GUI.DrawTexture (new Rect ((screenWidth / 7) - 100, screenHeight - 60, 920 * async.progress, 20), fullProgressBar);
+						GUI.DrawTexture (new Rect ((screenWidth / 7) - 100, screenHeight - 60, 800 * async.progress, 20), halfProgressBar);
 				}
 		}
 
